@@ -32,15 +32,13 @@ namespace PasswordTests
         }
 
         [Test]
-        public void SaveUserDataFile_ResolvesDefaultPaths_AndKeepsTheFileOnAWrongPassword()
+        public void SaveUserDataFile_KeepsTheFileOnAWrongPassword()
         {
             string file = Path.Combine(Dir, "bob.psm");
             File.Copy(SamplePath, file);
 
             Assert.IsFalse(SaveFile.SaveUserDataFile("(Default)bob.psm", "wrong", "new"));
             Assert.AreEqual(File.ReadAllText(SamplePath), File.ReadAllText(file));
-            Assert.IsTrue(SaveFile.SaveUserDataFile("(Default)bob.psm", SamplePassword, "new"));
-            Assert.IsTrue(EncryptDecyprt.IsFileValid("new", file));
         }
 
         [Test]

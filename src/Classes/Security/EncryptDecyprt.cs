@@ -18,21 +18,26 @@ namespace Password.Classes.Security
         /// With UseHashing the key is the SHA-256 hash of Key; without it Key's bytes are the key
         /// and must be 16, 24 or 32 bytes long.
         /// </summary>
-        private static Aes CreateAes(string Key, bool UseHashing)
+        private static byte[] Transform(byte[] Data, string Key, bool UseHashing, bool Encrypt)
         {
-            Aes aes = Aes.Create();
-            byte[] keyBytes = Encoding.UTF8.GetBytes(Key);
-            if (UseHashing)
+            using (Aes aes = Aes.Create())
             {
-                using (SHA256 sha = SHA256.Create())
+                byte[] keyBytes = Encoding.UTF8.GetBytes(Key);
+                if (UseHashing)
                 {
-                    keyBytes = sha.ComputeHash(keyBytes);
+                    using (SHA256 sha = SHA256.Create())
+                    {
+                        keyBytes = sha.ComputeHash(keyBytes);
+                    }
+                }
+                aes.Key = keyBytes;
+                aes.Mode = CipherMode.ECB;
+                aes.Padding = PaddingMode.PKCS7;
+                using (ICryptoTransform transform = Encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor())
+                {
+                    return transform.TransformFinalBlock(Data, 0, Data.Length);
                 }
             }
-            aes.Key = keyBytes;
-            aes.Mode = CipherMode.ECB;
-            aes.Padding = PaddingMode.PKCS7;
-            return aes;
         }
 
         public static bool EncryptString(string Text, string Key, bool UseHashing, out string Result)
@@ -41,12 +46,7 @@ namespace Password.Classes.Security
             string ErrNum = "1";
             try
             {
-                using (Aes aes = CreateAes(Key, UseHashing))
-                using (ICryptoTransform transform = aes.CreateEncryptor())
-                {
-                    byte[] plain = Encoding.UTF8.GetBytes(Text);
-                    Result = Convert.ToBase64String(transform.TransformFinalBlock(plain, 0, plain.Length));
-                }
+                Result = Convert.ToBase64String(Transform(Encoding.UTF8.GetBytes(Text), Key, UseHashing, true));
                 return true;
             }
             catch (Exception ex)
@@ -65,12 +65,7 @@ namespace Password.Classes.Security
             string ErrNum = "2";
             try
             {
-                using (Aes aes = CreateAes(Key, UseHashing))
-                using (ICryptoTransform transform = aes.CreateDecryptor())
-                {
-                    byte[] cipher = Convert.FromBase64String(Text);
-                    Result = Encoding.UTF8.GetString(transform.TransformFinalBlock(cipher, 0, cipher.Length));
-                }
+                Result = Encoding.UTF8.GetString(Transform(Convert.FromBase64String(Text), Key, UseHashing, false));
                 return true;
             }
             catch (Exception ex)
