@@ -28,9 +28,10 @@ namespace Password.Classes.Tools
                 string search = Text.ToLower();
                 foreach (PasswordCollection.PasswordTreeNode node in collection.GetAllPasswords(false))
                 {
+                    bool pathMatches = node.Nodepath.ToLower().Contains(search);
                     foreach (PasswordCollection.PasswordTreeNode.PasswordsDetails pd in node.PasswordList)
                     {
-                        if (node.Nodepath.ToLower().Contains(search) || pd.UserName.ToLower().Contains(search))
+                        if (pathMatches || pd.UserName.ToLower().Contains(search))
                         {
                             listView.Items.Add(PasswordCollection.PasswordTreeNode.GetDetailAsListView(pd, node.Nodepath));
                         }
