@@ -64,6 +64,17 @@ namespace PasswordTests
             Assert.IsTrue(LoginUsersCollection.IsUserAlreadyExist("bob"));
             Assert.AreEqual(2, new PasswordCollection().GetAllPasswords(false).Count);
             Assert.AreEqual(3, PasswordCollection.TotalPasswords);
+
+            string other = Path.Combine(Dir, "other.psm");
+            File.Copy(SamplePath, other);
+            import = new Form_Import(true);
+            import.Show();
+            PickFile(import, other, "");
+            Answer(Path.Combine(Dir, "bob.psm"), "Open", "OK");
+            ((Button)Find(import, "button_browse")).PerformClick();
+            AssertAllAnswered();
+            Find(import, "textBox_pass").Text = SamplePassword;
+            Assert.IsFalse(((Button)Find(import, "button_ok")).Enabled);
         }
 
         [Test]
@@ -134,6 +145,8 @@ namespace PasswordTests
             Assert.AreEqual("Adm1n#42", Clipboard.GetText());
             ((ToolStripMenuItem)Field(win, "tSMenuItem_ViewPass").GetValue(win)).PerformClick();
             Assert.AreEqual("Adm1n#42", row.SubItems[2].Text);
+            search.Text = "bank";
+            list.Items[0].Selected = true;
             win.Close();
         }
 
@@ -229,6 +242,13 @@ namespace PasswordTests
             change.UpdateUserATime();
             Assert.AreNotEqual("then", LogEntry(3));
 
+            Answer("OK");
+            Assert.IsFalse(change.UpdateAccountPass("bob", "wrong", "new-pass"));
+            AssertAllAnswered();
+            new NewUser().CreateNewUser("carol", "carol-pass", "(Default)carol.psm", false);
+            Assert.IsTrue(change.UpdateAccountPass("carol", "carol-new"));
+            Assert.AreEqual(SamplePassword, Current.AdminPassword);
+            Assert.IsTrue(LoginUsersCollection.Login("bob", SamplePassword));
             Assert.IsTrue(change.UpdateAccountPass("bob", SamplePassword, "new-pass"));
             Assert.IsFalse(EncryptDecyprt.IsFileValid(SamplePassword, Path.Combine(Dir, "bob.psm")));
             Assert.IsTrue(EncryptDecyprt.IsFileValid("new-pass", Path.Combine(Dir, "bob.psm")));
@@ -246,7 +266,7 @@ namespace PasswordTests
             Assert.IsTrue(change.UpdateFileLocation("(Default)moved.psm"));
             Assert.AreEqual("(Default)moved.psm", LogEntry(4));
             Assert.IsTrue(change.deleteUserAccount());
-            Assert.AreEqual(0, OpenFiles.OpenLogFile().SelectNodes("/users/all/New").Count);
+            Assert.AreEqual(1, OpenFiles.OpenLogFile().SelectNodes("/users/all/New").Count);
         }
     }
 }

@@ -54,13 +54,15 @@ namespace PasswordTests
         }
 
         /// <summary>
-        /// Fills Form_Import as its Browse handler does after the file dialog, and the password.
+        /// Opens the file through Form_Import's browse button and its file dialog, then types the
+        /// password.
         /// </summary>
         protected static void PickFile(Form_Import import, string FilePath, string Password)
         {
-            ((OpenFileDialog)Field(import, "openFileDialog1").GetValue(import)).FileName = FilePath;
-            Field(import, "UserName").SetValue(import, Path.GetFileNameWithoutExtension(FilePath));
-            Find(import, "textBox_filePath").Text = FilePath;
+            ((OpenFileDialog)Field(import, "openFileDialog1").GetValue(import)).InitialDirectory = Path.GetDirectoryName(FilePath);
+            Answer(FilePath, "Open");
+            ((Button)Find(import, "button_browse")).PerformClick();
+            AssertAllAnswered();
             Find(import, "textBox_pass").Text = Password;
         }
 
@@ -73,7 +75,8 @@ namespace PasswordTests
         static Timer answerTimer;
 
         /// <summary>
-        /// Clicks the named buttons of the next message boxes, one box each, in order.
+        /// Clicks the named buttons of the next message boxes and file dialogs, one each, in
+        /// order; in a file dialog an answer that is no button's name is typed as the file name.
         /// </summary>
         protected static void Answer(params string[] buttons)
         {
@@ -91,10 +94,16 @@ namespace PasswordTests
                     {
                         foreach (Control c in form.Controls)
                         {
-                            if (form.GetType().Name == "MessageBoxForm" && answers.Count > 0 && c is Button && c.Text == answers.Peek())
+                            bool dialog = form.GetType().Name == "DialogForm";
+                            if ((dialog || form.GetType().Name == "MessageBoxForm") && answers.Count > 0 && c is Button && c.Text == answers.Peek())
                             {
                                 answers.Dequeue();
                                 ((Button)c).PerformClick();
+                                return;
+                            }
+                            if (dialog && answers.Count > 0 && c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                            {
+                                c.Text = answers.Dequeue();
                                 return;
                             }
                         }

@@ -66,6 +66,8 @@ namespace Password.Forms
 					if (_IsNewUser == true && LoginUsersCollection.IsUserAlreadyExist(UserName))
 					{
 						button_ok.Enabled = false;
+						// The earlier pick is dropped too, so OK stays off until a file is accepted.
+						textBox_filePath.Text = "";
 						MessageBox.Show("\"" + UserName + "\" user name is already in use.\nNote: Your password file name and your username will be same.so try to rename your password file. ", "Import User", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						return;
 					}

@@ -150,7 +150,11 @@ namespace Password.Forms
         // Selectedc item changed
         private void listView1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            label_address.Text = listView1.FocusedItem.SubItems[6].Text;
+            // A refilled list has no focused item until one is clicked.
+            if (listView1.FocusedItem != null)
+            {
+                label_address.Text = listView1.FocusedItem.SubItems[6].Text;
+            }
         }
 
         // Column header was clicked

@@ -203,8 +203,8 @@ namespace Password.Classes.PasswordLogFile
                         // With equal passwords only the stored entry changes.
                         if (OldPassword != NewPassword)
                         {
-                            // If re-encryption fails, flag turns false and the log file is not
-                            // saved.
+                            // If re-encryption fails, flag turns false and neither the log file
+                            // nor the account list and session change.
                             if (!SaveFile.SaveUserDataFile(xNode.ChildNodes[4].InnerText, OldPassword, NewPassword))
                             {
                                 flag = false;
@@ -212,8 +212,15 @@ namespace Password.Classes.PasswordLogFile
                             }
                         }
 
-                        UpdatePassword_InList(Username, encp, true);
-                        CurrentLogin.AdminPassword = NewPassword;
+                        if (flag)
+                        {
+                            UpdatePassword_InList(Username, encp, true);
+                            // The session keeps its password unless it is this user's.
+                            if (Username == CurrentLogin.AdminName)
+                            {
+                                CurrentLogin.AdminPassword = NewPassword;
+                            }
+                        }
                         break;
                     }
                 }
