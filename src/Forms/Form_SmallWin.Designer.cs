@@ -71,9 +71,9 @@ namespace Password.Forms
             this.label8.TabIndex = 8;
             this.label8.Text = "Password Manager";
             this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.label8.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form_Import_MouseDown);
-            this.label8.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form_Import_MouseMove);
-            this.label8.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Form_Import_MouseUp);
+            this.label8.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form_SmallWin_MouseDown);
+            this.label8.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form_SmallWin_MouseMove);
+            this.label8.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Form_SmallWin_MouseUp);
             // 
             // textBox_search
             // 

@@ -126,13 +126,13 @@ namespace Password.Forms
         }
 
         // Mouse down event for moving the form
-        private void Form_Import_MouseDown(object sender, MouseEventArgs e)
+        private void Form_SmallWin_MouseDown(object sender, MouseEventArgs e)
         {
             MouseE.MouseDown_Event(e);
         }
 
         // Mouse move event for moving the form
-        private void Form_Import_MouseMove(object sender, MouseEventArgs e)
+        private void Form_SmallWin_MouseMove(object sender, MouseEventArgs e)
         {
             if (MouseE.isMouseDown)
             {
@@ -142,7 +142,7 @@ namespace Password.Forms
         }
 
         // Mouse up event for moving the form
-        private void Form_Import_MouseUp(object sender, MouseEventArgs e)
+        private void Form_SmallWin_MouseUp(object sender, MouseEventArgs e)
         {
             MouseE.MouseUp_Event(e);
         }
