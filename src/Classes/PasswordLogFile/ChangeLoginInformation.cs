@@ -33,16 +33,14 @@ namespace Password.Classes.PasswordLogFile
                     // and is reported by the catch below.
                     XmlDocument xdoc = OpenFiles.OpenLogFile();
                     XmlNodeList xNodeList;
-                    XmlNode xNode;
 
                     xNodeList = xdoc.SelectNodes("/users/all/New");
                     foreach (XmlNode item in xNodeList)
                     {
                         if (item.ChildNodes[0].InnerText == CurrentLogin.AdminName)
                         {
-                            xNode = item;
                             // Stored as local time in the current culture's default format.
-                            xNode.ChildNodes[3].InnerText = DateTime.Now.ToString();
+                            item.ChildNodes[3].InnerText = DateTime.Now.ToString();
                             break;
                         }
                     }
@@ -69,7 +67,6 @@ namespace Password.Classes.PasswordLogFile
             {
                 XmlDocument xdoc = OpenFiles.OpenLogFile();
                 XmlNodeList xNodeList;
-                XmlNode xNode;
 
                 if (xdoc == null)
                 {
@@ -81,10 +78,9 @@ namespace Password.Classes.PasswordLogFile
                 {
                     if (item.ChildNodes[0].InnerText == CurrentLogin.AdminName)
                     {
-                        xNode = item;
                         // Removing a node while walking the selected list is only done because the
                         // loop breaks right after it.
-                        xNode.ParentNode.RemoveChild(xNode);
+                        item.ParentNode.RemoveChild(item);
                         flag = true;
                         break;
                     }
@@ -121,26 +117,24 @@ namespace Password.Classes.PasswordLogFile
                 }
 
                 XmlNodeList xNodeList;
-                XmlNode xNode;
 
                 xNodeList = xdoc.SelectNodes("/users/all/New");
                 foreach (XmlNode item in xNodeList)
                 {
                     if (item.ChildNodes[0].InnerText == CurrentLogin.AdminName)
                     {
-                        xNode = item;
                         // Keeps the folder and swaps the file name. For example, C:\Data\bob.psm
-                        // with "alice" gives C:\Data\alice.psm. With no backslash, sint is -1 and
-                        // the result is just alice.psm.
-                        int sint = CurrentLogin.FilePath.LastIndexOf('\\');
-                        string newloc = CurrentLogin.FilePath.Substring(0, sint + 1) + NewAdminName + ".psm";
+                        // with "alice" gives C:\Data\alice.psm. With no backslash, lastSlash is -1
+                        // and the result is just alice.psm.
+                        int lastSlash = CurrentLogin.FilePath.LastIndexOf('\\');
+                        string newloc = CurrentLogin.FilePath.Substring(0, lastSlash + 1) + NewAdminName + ".psm";
 
                         // The entry is edited only after the move succeeds, so the log never names
                         // a file that was not renamed.
                         if (RenameFile(CurrentLogin.FilePath, newloc))
                         {
-                            xNode.ChildNodes[0].InnerText = NewAdminName;
-                            xNode.ChildNodes[4].InnerText = newloc;
+                            item.ChildNodes[0].InnerText = NewAdminName;
+                            item.ChildNodes[4].InnerText = newloc;
                             CurrentLogin.FilePath = newloc;
                             flag = true;
                         }
@@ -185,18 +179,16 @@ namespace Password.Classes.PasswordLogFile
                 }
 
                 XmlNodeList xNodeList;
-                XmlNode xNode;
 
                 xNodeList = xdoc.SelectNodes("/users/all/New");
                 foreach (XmlNode item in xNodeList)
                 {
                     if (item.ChildNodes[0].InnerText == Username)
                     {
-                        xNode = item;
                         string encp;
                         // The new password is encrypted with itself as the key.
                         EncryptDecyprt.EncryptString(NewPassword, NewPassword, true, out encp);
-                        xNode.ChildNodes[1].InnerText = encp;
+                        item.ChildNodes[1].InnerText = encp;
                         flag = true;
 
                         // The data file is re-encrypted only when the password really changes.
@@ -205,7 +197,7 @@ namespace Password.Classes.PasswordLogFile
                         {
                             // If re-encryption fails, flag turns false and neither the log file
                             // nor the account list and session change.
-                            if (!SaveFile.SaveUserDataFile(xNode.ChildNodes[4].InnerText, OldPassword, NewPassword))
+                            if (!SaveFile.SaveUserDataFile(item.ChildNodes[4].InnerText, OldPassword, NewPassword))
                             {
                                 flag = false;
                                 EMessage.ShowExclamination("Password file is not valid.");
@@ -282,7 +274,6 @@ namespace Password.Classes.PasswordLogFile
                 }
 
                 XmlNodeList xNodeList;
-                XmlNode xNode;
 
                 xNodeList = xdoc.SelectNodes("/users/all/New");
                 foreach (XmlNode item in xNodeList)
@@ -290,8 +281,7 @@ namespace Password.Classes.PasswordLogFile
                     // There is no break, so every entry with this name gets the new time.
                     if (item.ChildNodes[0].InnerText == CurrentLogin.AdminName)
                     {
-                        xNode = item;
-                        xNode.ChildNodes[3].InnerText = NewDate;
+                        item.ChildNodes[3].InnerText = NewDate;
                         flag = true;
                     }
                 }
@@ -352,15 +342,13 @@ namespace Password.Classes.PasswordLogFile
                 }
 
                 XmlNodeList xNodeList;
-                XmlNode xNode;
 
                 xNodeList = xdoc.SelectNodes("/users/all/New");
                 foreach (XmlNode item in xNodeList)
                 {
                     if (item.ChildNodes[0].InnerText == CurrentLogin.AdminName)
                     {
-                        xNode = item;
-                        xNode.ChildNodes[4].InnerText = NewLocation;
+                        item.ChildNodes[4].InnerText = NewLocation;
                         flag = true;
                         break;
                     }
