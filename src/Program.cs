@@ -14,8 +14,8 @@ namespace Password
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            Password.Forms.Form_login _from = new Forms.Form_login(true);
-            _from.Show();
+            Password.Forms.Form_login loginForm = new Forms.Form_login(true);
+            loginForm.Show();
 
             // No main form is passed, so closing a window does not end the program. The loop ends
             // only through Application.Exit or ExitThread.
