@@ -250,8 +250,8 @@ namespace PasswordTests
             Assert.AreEqual(SamplePassword, Current.AdminPassword);
             Assert.IsTrue(LoginUsersCollection.Login("bob", SamplePassword));
             Assert.IsTrue(change.UpdateAccountPass("bob", SamplePassword, "new-pass"));
-            Assert.IsFalse(EncryptDecyprt.IsFileValid(SamplePassword, Path.Combine(Dir, "bob.psm")));
-            Assert.IsTrue(EncryptDecyprt.IsFileValid("new-pass", Path.Combine(Dir, "bob.psm")));
+            Assert.IsFalse(EncryptDecrypt.IsFileValid(SamplePassword, Path.Combine(Dir, "bob.psm")));
+            Assert.IsTrue(EncryptDecrypt.IsFileValid("new-pass", Path.Combine(Dir, "bob.psm")));
 
             Assert.IsTrue(change.UpdateAccountName("alice"));
             Assert.IsFalse(File.Exists(Path.Combine(Dir, "bob.psm")));

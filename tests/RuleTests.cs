@@ -24,11 +24,11 @@ namespace PasswordTests
             File.WriteAllText(plain, "<passwords />");
             SaveFile.SaveDataFile(foreign, "<users />", SamplePassword);
 
-            Assert.IsTrue(EncryptDecyprt.IsFileValid(SamplePassword, SamplePath));
-            Assert.IsFalse(EncryptDecyprt.IsFileValid("Bob-secret", SamplePath));
-            Assert.IsFalse(EncryptDecyprt.IsFileValid(SamplePassword, plain));
-            Assert.IsFalse(EncryptDecyprt.IsFileValid(SamplePassword, foreign));
-            Assert.IsFalse(EncryptDecyprt.IsFileValid(SamplePassword, Path.Combine(Dir, "missing.psm")));
+            Assert.IsTrue(EncryptDecrypt.IsFileValid(SamplePassword, SamplePath));
+            Assert.IsFalse(EncryptDecrypt.IsFileValid("Bob-secret", SamplePath));
+            Assert.IsFalse(EncryptDecrypt.IsFileValid(SamplePassword, plain));
+            Assert.IsFalse(EncryptDecrypt.IsFileValid(SamplePassword, foreign));
+            Assert.IsFalse(EncryptDecrypt.IsFileValid(SamplePassword, Path.Combine(Dir, "missing.psm")));
         }
 
         [Test]

@@ -100,7 +100,7 @@ namespace Password.Forms
 			{
 				if (UserName != null)
 				{
-					if (EncryptDecyprt.IsFileValid(textBox_pass.Text, textBox_filePath.Text))
+					if (EncryptDecrypt.IsFileValid(textBox_pass.Text, textBox_filePath.Text))
 					{
 						// PasswordPath starts as the copy target in the program folder. FilePath
 						// is the value handed to CreateNewUser.
@@ -175,7 +175,7 @@ namespace Password.Forms
 				}
 				if(UserName!=null)
 				{
-					if (EncryptDecyprt.IsFileValid(textBox_pass.Text, textBox_filePath.Text))
+					if (EncryptDecrypt.IsFileValid(textBox_pass.Text, textBox_filePath.Text))
 					{
 						// Here PasswordPath starts as the current account's file, so choosing to
 						// copy overwrites that file in place.

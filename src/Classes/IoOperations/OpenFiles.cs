@@ -50,7 +50,7 @@ namespace Password.Classes.IoOperations
             try
             {
                 string xml;
-                if (EncryptDecyprt.DecryptString(File.ReadAllText(FilePath), Password, true, out xml))
+                if (EncryptDecrypt.DecryptString(File.ReadAllText(FilePath), Password, true, out xml))
                 {
                     XmlDocument xdoc = new XmlDocument();
                     xdoc.LoadXml(xml);

@@ -47,7 +47,7 @@ namespace Password.Classes.IoOperations
             try
             {
                 string encrypted;
-                if (EncryptDecyprt.EncryptString(Xml, Password, true, out encrypted))
+                if (EncryptDecrypt.EncryptString(Xml, Password, true, out encrypted))
                 {
                     File.WriteAllText(FilePath, encrypted);
                     return true;

@@ -187,7 +187,7 @@ namespace Password.Classes.PasswordLogFile
                     {
                         string encp;
                         // The new password is encrypted with itself as the key.
-                        EncryptDecyprt.EncryptString(NewPassword, NewPassword, true, out encp);
+                        EncryptDecrypt.EncryptString(NewPassword, NewPassword, true, out encp);
                         item.ChildNodes[1].InnerText = encp;
                         flag = true;
 

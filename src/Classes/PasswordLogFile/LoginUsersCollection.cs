@@ -107,7 +107,7 @@ namespace Password.Classes.PasswordLogFile
             {
                 if (!IsEncrypted)
                 {
-                    EncryptDecyprt.EncryptString(Password, Password, true, out Password);
+                    EncryptDecrypt.EncryptString(Password, Password, true, out Password);
                 }
                 user.AdminPassword = Password;
             }
@@ -121,7 +121,7 @@ namespace Password.Classes.PasswordLogFile
         {
             LoginUser user = FindUser(UserName);
             string encp;
-            if (user == null || !EncryptDecyprt.EncryptString(Password, Password, true, out encp) || encp != user.AdminPassword)
+            if (user == null || !EncryptDecrypt.EncryptString(Password, Password, true, out encp) || encp != user.AdminPassword)
             {
                 return false;
             }

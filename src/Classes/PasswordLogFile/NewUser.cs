@@ -32,7 +32,7 @@ namespace Password.Classes.PasswordLogFile
 
                 LoginUser user = new LoginUser();
                 user.AdminName = UserName;
-                EncryptDecyprt.EncryptString(Password, Password, true, out user.AdminPassword);
+                EncryptDecrypt.EncryptString(Password, Password, true, out user.AdminPassword);
                 user.CreatedDate = DateTime.Now.ToString();
                 user.LastAccess = user.CreatedDate;
                 user.FilePath = FilePath;

@@ -10,7 +10,7 @@ namespace Password.Classes.Security
     /// AES in ECB mode with no salt, so the same text and key always give the same Base64 result.
     /// The log relies on that to compare a stored password with a freshly encrypted one.
     /// </summary>
-    public static class EncryptDecyprt
+    public static class EncryptDecrypt
     {
         const string Uid = "C1";
 
