@@ -42,7 +42,7 @@ namespace Password.Forms
         }
 
         /// <summary>
-        /// User search passsword or name through textbox
+        /// User searches a password or name through the textbox
         /// </summary>
         private void textBox_search_TextChanged(object sender, EventArgs e)
         {
@@ -64,8 +64,8 @@ namespace Password.Forms
         }
 
         /// <summary>
-        /// Set Textbox custom source so that users can see''
-        /// exaclty what they are looking for..'
+        /// Set Textbox custom source so that users can see
+        /// exactly what they are looking for.
         /// </summary>
         private void SetTextBox_Source()
         {
@@ -147,7 +147,7 @@ namespace Password.Forms
             MouseE.MouseUp_Event(e);
         }
 
-        // Selectedc item changed
+        // Selected item changed
         private void listView1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // A refilled list has no focused item until one is clicked.

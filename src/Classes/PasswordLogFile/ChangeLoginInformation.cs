@@ -235,7 +235,7 @@ namespace Password.Classes.PasswordLogFile
         /// NOTE: IF USER USES SAME PASSWORD AS FAR AS DATA FILE IS CONCERN 
         /// USE THIS METHOD
         /// </summary>
-        /// <param name="Username">Namoe of user</param>
+        /// <param name="Username">Name of user</param>
         /// <param name="NewPassword">Data file Password</param>
         /// <returns></returns>
         public bool UpdateAccountPass(string Username, string NewPassword)
